@@ -42,6 +42,34 @@ namespace QuadaLio
         #endregion
 
         /// <summary>
+        /// Joins the mRef_ handlers to the service object's events of the same names.
+        /// </summary>
+        public void Intialize(ZalleVik.EvvifenExcelIntf intf, Microsoft.Office.Interop.Excel._Application excelApp)
+        {
+            intf.OnConnected += mRef_OnConnected;
+            intf.OnDisconnected += mRef_OnDisconnected;
+            intf.OnError += mRef_OnError;
+            intf.OnLoginResponse += mRef_OnLoginResponse;
+            intf.OnMarketComplete += mRef_OnMarketComplete;
+            intf.OnMarketCompleteUpdate += mRef_OnMarketCompleteUpdate;
+            intf.OnPageUpdate += mRef_OnPageUpdate;
+        }
+
+        /// <summary>
+        /// Detaches what Intialize joined.
+        /// </summary>
+        public void Unintialize(ZalleVik.EvvifenExcelIntf intf, Microsoft.Office.Interop.Excel._Application excelApp)
+        {
+            intf.OnConnected -= mRef_OnConnected;
+            intf.OnDisconnected -= mRef_OnDisconnected;
+            intf.OnError -= mRef_OnError;
+            intf.OnLoginResponse -= mRef_OnLoginResponse;
+            intf.OnMarketComplete -= mRef_OnMarketComplete;
+            intf.OnMarketCompleteUpdate -= mRef_OnMarketCompleteUpdate;
+            intf.OnPageUpdate -= mRef_OnPageUpdate;
+        }
+
+        /// <summary>
         /// Always 0 here, so the XML file writes below never run unless this is set elsewhere; any
         /// nonzero value turns them on.
         /// </summary>

@@ -73,7 +73,7 @@ namespace QuadaLio
                }
                else if (cMarket.getUpdateMode() == 5) //Clear and Refresh..
                {
-                  Dictionary<String, clsDivision> divions = cMarket.getDivisions();
+                  SortedDictionary<String, clsDivision> divions = cMarket.getDivisions();
                   foreach (KeyValuePair<String, clsDivision> divItr in divions)
                   {
 
@@ -109,7 +109,7 @@ namespace QuadaLio
       {
          if (m_dictMarkets.ContainsKey(lMarketId))
          {
-            Dictionary<String, clsDivision> divasList = m_dictMarkets[lMarketId].getDivisions();
+            SortedDictionary<String, clsDivision> divasList = m_dictMarkets[lMarketId].getDivisions();
             foreach (KeyValuePair<String, clsDivision> divItem in divasList )
             {
                Dictionary<long, clsInstrument> insaList = divItem.Value.getInstruments();

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using EDGeneral;
-using EVVIFENLog;
 
 
 namespace QuadaLio

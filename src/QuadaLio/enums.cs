@@ -12,7 +12,10 @@ namespace QuadaLio
         None    =0, 
         Warning =1, 
         Error   =2, 
-        All     =3 
+        All     =3,
+        OFF     =None,
+        Warn    =Warning,
+        logERROR=Error
     }
     #endregion
 
