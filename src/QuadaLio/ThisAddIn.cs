@@ -10,6 +10,137 @@ namespace QuadaLio
     using System.Xml;
     using System.Xml.Serialization;
 
+    /// <summary>
+    /// The add-in that the host starts: it creates the connection manager and the ribbon, answers
+    /// the ribbon's buttons and posts what the market and page windows choose into the sheet.
+    /// </summary>
+    public partial class ThisAddIn
+    {
+        /// <summary>
+        /// ProgID of the service's RTD server, named first in every posted formula.
+        /// </summary>
+        public const string RTD_PROGID = "ZalleVik.EvvifenRtd";
+
+        /// <summary>
+        /// Excel, set by the host before ThisAddIn_Startup.
+        /// </summary>
+        public Microsoft.Office.Interop.Excel.Application Application;
+
+        private ConnectMgr m_ConnectMgr;
+        private Ribbon1 m_Ribbon = new Ribbon1();
+        private clsConfigConnectionMgr m_ConfigConnectionMgr = new clsConfigConnectionMgr();
+
+        public void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            m_ConnectMgr = new ConnectMgr(Application);
+            m_Ribbon.OnConnectdelegateEvent += () => new FrmConnections(m_ConfigConnectionMgr).Show();
+            m_Ribbon.OnMarketdelegateEvent += OnMarket;
+            m_Ribbon.OnPagedelegateEvent += OnPage;
+            m_Ribbon.OnRefreshdelegateEvent += OnRefresh;
+            m_Ribbon.OnAboutdelegateEvent += OnAbout;
+
+            string strFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\ICAPXL";
+            Directory.CreateDirectory(strFolder);
+            m_ConfigConnectionMgr.Load(strFolder + @"\Connections.xml");
+            foreach (clsConnection connection in m_ConfigConnectionMgr.getConfig().Connections)
+            {
+                if (connection.AutoLogin)
+                {
+                    FrmConnections.Connect(connection);
+                }
+            }
+        }
+
+        public void ThisAddIn_Shutdown(object sender, System.EventArgs e)
+        {
+            m_ConnectMgr.Uninitialize();
+        }
+
+        public Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject()
+        {
+            return m_Ribbon;
+        }
+
+        private void OnMarket()
+        {
+            FrmMarketView frm = new FrmMarketView();
+            frm.PostMessagedelegateEvent += PostToSheet;
+            frm.Show();
+        }
+
+        private void OnPage()
+        {
+            FrmPageView frm = new FrmPageView();
+            frm.PostMessagePagedelegateEvent += PostToSheet;
+            frm.Show();
+        }
+
+        private void OnRefresh()
+        {
+            foreach (KeyValuePair<string, LoginConnection> pair in m_ConnectMgr.LoginList())
+            {
+                if (pair.Value.iConnected == 1)
+                {
+                    m_ConnectMgr.RequestRefresh(pair.Key, 0, 0);
+                }
+            }
+        }
+
+        private void OnAbout()
+        {
+            System.Reflection.AssemblyName name = typeof(ThisAddIn).Assembly.GetName();
+            System.Windows.Forms.MessageBox.Show(name.Name + " " + name.Version, "About " + name.Name);
+        }
+
+        /// <summary>
+        /// Writes the block at the active cell: a heading row of topic names ("Source" first when
+        /// bPostSource), then one row per instrument, its source name first when bPostSource, then
+        /// one RTD formula per topic.
+        /// </summary>
+        public void PostToSheet(List<clsExcelInstrument> mlst, string Alias, List<clsTopic> mlsttop, string PostType, bool bPostSource, eExchange eid)
+        {
+            try
+            {
+                Range cell = Application.ActiveCell;
+                int iFirstTopic = bPostSource ? 1 : 0;
+                cell.get_Resize(mlst.Count + 1, mlsttop.Count + iFirstTopic).FormatConditions.Delete();
+
+                Range heading = cell.get_Resize(1, mlsttop.Count + iFirstTopic);
+                heading.Interior.Color = 0x794E1F;   // RGB(31, 78, 121) as Excel packs it
+                heading.Interior.Pattern = 1;        // xlSolid
+                heading.Font.ThemeColor = 2;         // xlThemeColorLight1
+                if (bPostSource)
+                {
+                    cell.Value2 = "Source";
+                }
+                for (int t = 0; t < mlsttop.Count; t++)
+                {
+                    cell.get_Offset(0, iFirstTopic + t).Value2 = mlsttop[t].Name;
+                }
+
+                for (int i = 0; i < mlst.Count; i++)
+                {
+                    clsExcelInstrument instr = mlst[i];
+                    if (bPostSource)
+                    {
+                        cell.get_Offset(i + 1, 0).Value2 = instr.SourceName;
+                    }
+                    string strID = instr.IsPage ? instr.PageNumber : instr.MarketID;
+                    for (int t = 0; t < mlsttop.Count; t++)
+                    {
+                        cell.get_Offset(i + 1, iFirstTopic + t).Formula = String.Format("=RTD(\"{0}\",,\"{1}\",\"{2}\",\"{3}\",\"{4}\",\"{5}\",\"{6}\")",
+                            RTD_PROGID, Alias, PostType, strID, instr.InstrumentID, instr.Position, mlsttop[t].Name);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " +
+                    System.Reflection.MethodBase.GetCurrentMethod().Name);
+            }
+        }
+    }
+
     public class clsTemplateHelper
     {
         public clsTemplateConfiguration Config = new clsTemplateConfiguration();
