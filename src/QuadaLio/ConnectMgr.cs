@@ -264,7 +264,7 @@ namespace QuadaLio
                 clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
                                                                             ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
-            if (OnLoginReceived != null) this.OnLoginReceived(Msg, Mode, MsgType, Status, xml, bstrSessionName, Reserved);
+            if (OnLoginReceived != null) this.OnLoginReceived(Msg, Mode, MsgType, Status, bstrSessionName, xml, Reserved);
         }
 
         /// <summary>
