@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -37,6 +38,13 @@ namespace QuadaLio
             ConnectMgr.GetConnectManager().OnLoginReceived += FrmConnections_OnLogin;
             ConnectMgr.GetConnectManager().OnDisconnectReceived += FrmConnections_OnDisconnect;
             ConnectMgr.GetConnectManager().OnErrorReceived += FrmConnections_OnError;
+            foreach (KeyValuePair<string, LoginConnection> pair in ConnectMgr.GetConnectManager().LoginList())
+            {
+                if (pair.Value.iConnected == 1)
+                {
+                    SetState(pair.Key, "Connected");
+                }
+            }
         }
 
         private void FrmConnections_FormClosed(object sender, FormClosedEventArgs e)
