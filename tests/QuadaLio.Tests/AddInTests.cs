@@ -34,6 +34,30 @@ namespace QuadaLio.Tests
             var logins = ConnectMgr.GetConnectManager().LoginList();
             Assert.Equal(1, logins["auto"].iConnected);
             Assert.False(logins.ContainsKey("manual"));
+
+            host.Close();
+            Assert.Equal(-2, ConnectMgr.GetConnectManager().Connect("late", "trader", "pw", "localhost", "7001", eExchange.GTN_Exchange));
+        }
+
+        [Fact]
+        public void AboutShowsTheAddInsNameAndVersion()
+        {
+            HostForm host = StartHost();
+            string shown = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text.StartsWith("About"));
+                if (box == null)
+                    return;
+                timer.Stop();
+                // Mono's message box keeps its text in this field.
+                shown = box.Text + " " + box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                box.Close();
+            };
+            timer.Start();
+            Press(host, "About");
+            Assert.Equal("About QuadaLio QuadaLio " + typeof(ThisAddIn).Assembly.GetName().Version, shown);
             host.Close();
         }
 
