@@ -233,36 +233,39 @@ namespace QuadaLio
         private void m_Feeder_OnLoginReceived(string Msg, int Mode, int MsgType, int Status, 
             string xml, string bstrSessionName, int Reserved)
         {
-            try
+            lock (syncLock)
             {
-                clsLogin LoginObj = new clsLogin(xml);
+                try
+                {
+                    clsLogin LoginObj = new clsLogin(xml);
 
-                // A session not yet in the dictionary is added here, built from the login details
-                // rather than from Connect(). This lets logins for sessions opened elsewhere still
-                // be tracked.
-                if (_dictConnections.ContainsKey(bstrSessionName))
-                {
-                    _dictConnections[bstrSessionName].SetLogin(LoginObj);
-                    _dictConnections[bstrSessionName].iConnected = 1;
-                }
-                else
-                {
-                    LoginConnection loginconn = new LoginConnection(LoginObj.UserName, LoginObj.UserName,
-                                                 LoginObj.HostName, LoginObj.Port, eExchange.GTN_Exchange);
-                    loginconn.SetLogin(LoginObj);
-                    _dictConnections[bstrSessionName] = loginconn;
-                    _dictConnections[bstrSessionName].iConnected = 1;
-                }
+                    // A session not yet in the dictionary is added here, built from the login details
+                    // rather than from Connect(). This lets logins for sessions opened elsewhere still
+                    // be tracked.
+                    if (_dictConnections.ContainsKey(bstrSessionName))
+                    {
+                        _dictConnections[bstrSessionName].SetLogin(LoginObj);
+                        _dictConnections[bstrSessionName].iConnected = 1;
+                    }
+                    else
+                    {
+                        LoginConnection loginconn = new LoginConnection(LoginObj.UserName, LoginObj.UserName,
+                                                     LoginObj.HostName, LoginObj.Port, eExchange.GTN_Exchange);
+                        loginconn.SetLogin(LoginObj);
+                        _dictConnections[bstrSessionName] = loginconn;
+                        _dictConnections[bstrSessionName].iConnected = 1;
+                    }
 
-                if (LoginObj.CState == 0)
-                {
-                    _dictConnections[bstrSessionName].iConnected = 1;
+                    if (LoginObj.CState == 0)
+                    {
+                        _dictConnections[bstrSessionName].iConnected = 1;
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
-                                                                            ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                catch (Exception ex)
+                {
+                    clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
+                                                                                ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                }
             }
             if (OnLoginReceived != null) this.OnLoginReceived(Msg, Mode, MsgType, Status, bstrSessionName, xml, Reserved);
         }
@@ -274,19 +277,22 @@ namespace QuadaLio
         /// </summary>
         private void m_Feeder_OnDisconnectReceived(string Msg, string bstrSessionName, int Reserved)
         {
-            try
+            lock (syncLock)
             {
-                // A disconnect for an alias that was never recorded is ignored here but is still
-                // passed on to subscribers.
-                if (_dictConnections.ContainsKey(bstrSessionName))
+                try
                 {
-                    _dictConnections[bstrSessionName].iConnected = 0;
+                    // A disconnect for an alias that was never recorded is ignored here but is still
+                    // passed on to subscribers.
+                    if (_dictConnections.ContainsKey(bstrSessionName))
+                    {
+                        _dictConnections[bstrSessionName].iConnected = 0;
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
-                    ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                catch (Exception ex)
+                {
+                    clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
+                        ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                }
             }
 
             if (OnDisconnectReceived != null)

@@ -185,10 +185,11 @@ namespace QuadaLio
 
                     string strAlias = (string)listBoxAlias.SelectedItem;
                    
-                    // The request goes out with the full id before it is masked; only the log text
-                    // and LastRequestedMarket use the low byte, e.g. 515 & 255 = 3.
+                    // The request goes out with the full id before it is masked; for exchange 2 only
+                    // the log text and LastRequestedMarket use the low byte, e.g. 515 & 255 = 3.
                     ConnectMgr.GetConnectManager().RequestIssueList(strAlias, (int) marketid);
-                    if(marketid > 255)          //bgc chi
+                    LoginConnection login;
+                    if(marketid > 255 && ConnectMgr.GetConnectManager().LoginList().TryGetValue(strAlias, out login) && login.cLogin.Exchange == 2)          //bgc chi
                         marketid &= 255;
                        
 
@@ -237,8 +238,8 @@ namespace QuadaLio
                 WriteToListBox(sMessage);
                
                 clsMarket market = new clsMarket(MarketString);
-                // BuildMarketTreeView later looks the market up by the masked id, so it finds this
-                // entry only when the feed reports that same id.
+                // BuildMarketTreeView later looks the market up by the requested id (its low byte
+                // for exchange 2), so it finds this entry only when the feed reports that same id.
                 clsMarketMgr.GetMarketManager().UpdateMarket(MarketId, market);
             }
             catch (Exception ex)
@@ -372,8 +373,9 @@ namespace QuadaLio
         }
 
         /// <summary>
-        /// Type 1: "ABC(1234)" gives descr "ABC" and val "1234"; false with both outputs empty when
-        /// the text has no '('. Any other type returns the whole text as both outputs.
+        /// Type 1: "ABC(1234)" gives descr "ABC" and val "1234", and "AB (C)(1234)" gives "AB (C)"
+        /// and "1234"; false with both outputs empty when the text has no '('. Any other type
+        /// returns the whole text as both outputs.
         /// </summary>
         bool SplitKey(string key, int iType, out string descr, out string val)
         {
@@ -385,17 +387,18 @@ namespace QuadaLio
                 // iType=1 Fidessa
                 if (iType == 1)
                 {
-                    int ind = key.IndexOf('(');
+                    // The id is in the last parentheses, as the description may hold some too.
+                    int ind = key.LastIndexOf('(');
                     int ind2 = key.IndexOf(')');
                     if (ind >= 0)
                     {
                         string[] sSplit = key.Split('(');
                         if (sSplit.Count() > 0)
                         {
-                            descr = sSplit[0].Trim();
+                            descr = key.Substring(0, ind).Trim();
                             // A '(' with no ')' makes IndexOf return -1, Remove throws, and the
                             // catch returns false with empty outputs.
-                            val = sSplit[1].Remove(sSplit[1].IndexOf(")"));
+                            val = sSplit[sSplit.Length - 1].Remove(sSplit[sSplit.Length - 1].IndexOf(")"));
                             return true;
                         }
                     }

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace QuadaLio
@@ -40,8 +43,35 @@ namespace QuadaLio
         public string Alias { get; set; }
         [XmlElement("userid")]
         public string UserId { get; set; }
-        [XmlElement("password")]
+        [XmlIgnore]
         public string Password { get; set; }
+        /// <summary>
+        /// The password as saved: encrypted for the current Windows user (DPAPI). A value that does
+        /// not decrypt, such as a clear-text one from an older file, is read as it stands.
+        /// </summary>
+        [XmlElement("password")]
+        public string ProtectedPassword
+        {
+            get
+            {
+                if (Password == null)
+                {
+                    return null;
+                }
+                return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Password), null, DataProtectionScope.CurrentUser));
+            }
+            set
+            {
+                try
+                {
+                    Password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                    Password = value;
+                }
+            }
+        }
         [XmlElement("host")]
         public string Host { get; set; }
         [XmlElement("port")]

@@ -104,13 +104,13 @@ namespace QuadaLio
       }
 
       /// <summary>
-      /// Runs on the finalizer thread; callers still holding the lists returned by MarketList or
-      /// PageList may see them emptied.
+      /// Runs on the finalizer thread; it lets go of the lists rather than emptying them, as
+      /// callers may still hold the lists returned by MarketList or PageList.
       /// </summary>
       ~clsLogin()
       {
-         Markets.Clear();
-         Pages.Clear();
+         Markets = new List<clsLoginMarket>();
+         Pages = new List<String>();
       }
 
       ///<summary>

@@ -185,9 +185,9 @@ namespace QuadaLio
                     }
                 }
 
-                // Both the success path and the exception path return false. Any parse error is
-                // swallowed, and instruments added before the error stay in the list.
-                return false;
+                // Any parse error is swallowed and returns false, and instruments added before the
+                // error stay in the list.
+                return true;
             }
             catch (Exception)
             {

@@ -70,8 +70,11 @@ namespace QuadaLio.Tests
             Field<TextBox>(window, "textBoxUser").Text = "trader";
             Field<TextBox>(window, "textBoxHost").Text = "localhost";
             Field<TextBox>(window, "textBoxPort").Text = "7001";
+            Field<TextBox>(window, "textBoxPassword").Text = "s3cret";
             Click(window, "btnAdd");
             Assert.Contains("<host>localhost</host>", File.ReadAllText(ConnectionsFile));
+            Assert.DoesNotContain("s3cret", File.ReadAllText(ConnectionsFile));
+            Assert.Equal("s3cret", new clsConfigConnectionMgr(ConnectionsFile).getConfig().Connections.Single().Password);
 
             Field<TextBox>(window, "textBoxHost").Text = "otherhost";
             Click(window, "btnAdd");
@@ -127,6 +130,12 @@ namespace QuadaLio.Tests
             Assert.Equal(Rtd + "\"ldn\",\"Market\",\"3\",\"65537\",\"1\",\"BID\")", Cell(host, 1, 1));
             Assert.Equal(Rtd + "\"ldn\",\"Market\",\"3\",\"65539\",\"3\",\"LAST\")", Cell(host, 3, 3));
             Assert.Equal("", Cell(host, 4, 0));
+
+            // A GTN market id above 255 is kept whole.
+            Field<ListBox>(market, "listBoxMarkets").TopIndex = 1;
+            Click(market, "btnRequestMarket");
+            Assert.True(Pump(() => tree.Nodes[0].Text == "FX", 7000));
+            Assert.Equal("MARKET,263", tree.Nodes[0].Tag);
             host.Close();
         }
 
@@ -174,7 +183,7 @@ namespace QuadaLio.Tests
             HostForm host = StartHost(Connection("ldn", "1", true) + Connection("nouser", "1", true, user: ""));
             ConnectMgr manager = ConnectMgr.GetConnectManager();
             Assert.Equal(0, manager.LoginList()["nouser"].iConnected);
-            manager.RequestIssueList("ldn", 7);
+            manager.RequestIssueList("ldn", 263);
             int updates = 0, errors = 0;
             manager.OnMarketCompleteUpdateReceived += (id, xml, session, r) => updates++;
             manager.OnErrorReceived += (session, code, message, r) => errors++;

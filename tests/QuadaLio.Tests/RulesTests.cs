@@ -37,7 +37,7 @@ namespace QuadaLio.Tests
             string instruments = "<Instruments><Instrument><Name>I</Name><IssueNumber>25</IssueNumber><IssueType>3</IssueType>" +
                 "<InstrumentSetNumber>2</InstrumentSetNumber><VisableFlag>1</VisableFlag></Instrument></Instruments>";
             clsPage gts = new clsPage();
-            gts.Initialize("<P><Header><GTSPage>1</GTSPage><PageNumber>5</PageNumber><DisplayRows>4</DisplayRows></Header>" + instruments + "</P>");
+            Assert.True(gts.Initialize("<P><Header><GTSPage>1</GTSPage><PageNumber>5</PageNumber><DisplayRows>4</DisplayRows></Header>" + instruments + "</P>"));
             clsPage plain = new clsPage();
             plain.Initialize("<P><Header><PageNumber>5</PageNumber><DisplayRows>4</DisplayRows></Header>" + instruments + "</P>");
 
@@ -63,6 +63,18 @@ namespace QuadaLio.Tests
             Assert.Equal("SWAPS", login.PageList().Single());
 
             Assert.Equal(-1, new clsLogin().Intialize("<L><Header/><Pages/></L>"));
+
+            // The lists outlive the login that handed them out.
+            var markets = MarketsOfADroppedLogin();
+            System.GC.Collect();
+            System.GC.WaitForPendingFinalizers();
+            Assert.Single(markets);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static System.Collections.Generic.List<clsLoginMarket> MarketsOfADroppedLogin()
+        {
+            return new clsLogin("<L><Header/><Markets><Market><Name>FX</Name><MarketId>263</MarketId></Market></Markets><Pages/></L>").MarketList();
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace QuadaLio.Tests
 
             LoginConnection gtn = m_manager.LoginList()["gtn"];
             Assert.Equal(1, gtn.iConnected);
-            Assert.Equal(new[] { "Rates:3", "FX:7" }, gtn.GetLogin().MarketList().Select(m => m.MarketName + ":" + m.MarketID));
+            Assert.Equal(new[] { "Rates:3", "FX:263" }, gtn.GetLogin().MarketList().Select(m => m.MarketName + ":" + m.MarketID));
             Assert.Equal(new[] { "100", "200", "300" }, gtn.GetLogin().PageList());
             Assert.Equal(new[] { "SWAPS", "BONDS", "FXSPOT" }, m_manager.LoginList()["om"].GetLogin().PageList());
         }
@@ -87,14 +87,14 @@ namespace QuadaLio.Tests
         public void RefreshSendsAgainOnlyWhatWasRequested()
         {
             m_manager.Connect("gtn", "trader", "pw", "localhost", "7001", eExchange.GTN_Exchange);
-            m_manager.RequestIssueList("gtn", 7);
+            m_manager.RequestIssueList("gtn", 263);
             m_manager.RequestPage("gtn", 300);
             m_events.Clear();
 
             m_manager.RequestRefresh("gtn", 0, 0);
             Assert.Equal(2, m_events.Count);
-            Assert.StartsWith("update 7 ", m_events[0]);
-            Assert.Equal(5, new clsMarket(m_events[0].Substring("update 7 ".Length)).getUpdateMode());
+            Assert.StartsWith("update 263 ", m_events[0]);
+            Assert.Equal(5, new clsMarket(m_events[0].Substring("update 263 ".Length)).getUpdateMode());
             Assert.StartsWith("page 300 ", m_events[1]);
         }
     }
