@@ -27,16 +27,15 @@ namespace QuadaLio
         }
 
         /// <summary>
-        /// Missing or non-numeric text gives 0; only values in Int32 range parse, so "3000000000"
-        /// also gives 0.
+        /// Missing or non-numeric text gives 0.
         /// </summary>
         public static long GetChildLong(XmlNode NodeXml, string strChildName)
         {
             try
             {
                 string strValue = GetChildText(NodeXml, strChildName);
-                int val = 0;
-                if (Int32.TryParse(strValue, out val))
+                long val = 0;
+                if (Int64.TryParse(strValue, out val))
                 {
                     return val;
                 }

@@ -165,18 +165,20 @@ namespace QuadaLio
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(clsTemplateConfiguration));
-                TextReader reader = new StreamReader(strFileName);
-                XmlReaderSettings settings = new XmlReaderSettings();
-                // DTDs are refused and no resolver is set, so the file cannot pull in external
-                // entities; a file with a DOCTYPE fails to load.
-                settings.DtdProcessing = DtdProcessing.Prohibit;
-                settings.XmlResolver = null;
-                XmlReader xmlReader = XmlReader.Create(reader, settings);
-                // The reader is closed only on success; an exception here skips the Close call.
-                object obj = serializer.Deserialize(xmlReader);
-                Config = (clsTemplateConfiguration)obj;
-                reader.Close();
-                return 0;
+                using (TextReader reader = new StreamReader(strFileName))
+                {
+                    XmlReaderSettings settings = new XmlReaderSettings();
+                    // DTDs are refused and no resolver is set, so the file cannot pull in external
+                    // entities; a file with a DOCTYPE fails to load.
+                    settings.DtdProcessing = DtdProcessing.Prohibit;
+                    settings.XmlResolver = null;
+                    XmlReader xmlReader = XmlReader.Create(reader, settings);
+                    // The reader is closed on success and, leaving the using block, on an exception.
+                    object obj = serializer.Deserialize(xmlReader);
+                    Config = (clsTemplateConfiguration)obj;
+                    reader.Close();
+                    return 0;
+                }
             }
             catch (Exception e)
             {
@@ -469,23 +471,21 @@ namespace QuadaLio
             try
             {
                 String sValueEnv = Environment.GetEnvironmentVariable("DEBUGICAPXL", EnvironmentVariableTarget.Machine);
-                // The user-level variable is read only when the machine-level one exists but is
-                // empty; if the machine variable is absent, the level stays at 0.
-                if(sValueEnv != null)
-                    if (sValueEnv.Length == 0)
+                // The user-level variable is read when the machine-level one is absent or empty.
+                if (sValueEnv == null || sValueEnv.Length == 0)
+                {
+                    sValueEnv = Environment.GetEnvironmentVariable("DEBUGICAPXL", EnvironmentVariableTarget.User);
+                    if (sValueEnv != null && sValueEnv.Length > 0)
                     {
-                        sValueEnv = Environment.GetEnvironmentVariable("DEBUGICAPXL", EnvironmentVariableTarget.User);
-                        if (sValueEnv != null && sValueEnv.Length > 0)
-                        {
-                            // A value that is not an integer throws here and is swallowed below,
-                            // leaving the level at 0 for the life of the process.
-                            iEnvironment = Int32.Parse(sValueEnv);
-                        }
-                    }
-                    else
-                    {
+                        // A value that is not an integer throws here and is swallowed below,
+                        // leaving the level at 0 for the life of the process.
                         iEnvironment = Int32.Parse(sValueEnv);
                     }
+                }
+                else
+                {
+                    iEnvironment = Int32.Parse(sValueEnv);
+                }
             }
             catch (Exception)
             {

@@ -53,13 +53,14 @@ namespace QuadaLio
                 if (File.Exists(strFileName))
                 {
                     XmlSerializer currentSerializer = new XmlSerializer(typeof(clsConnectionConfiguration));
-                    TextReader currentStream = new StreamReader(strFileName);
+                    using (TextReader currentStream = new StreamReader(strFileName))
+                    {
+                        object obj = currentSerializer.Deserialize(currentStream);
+                        this.Config = (clsConnectionConfiguration)(obj);
 
-                    object obj = currentSerializer.Deserialize(currentStream);
-                    this.Config = (clsConnectionConfiguration)(obj);
-
-                    currentStream.Close();
-                    return 0;
+                        currentStream.Close();
+                        return 0;
+                    }
                 }
                 else
                     return -2;
@@ -95,10 +96,12 @@ namespace QuadaLio
             try
             {
                 XmlSerializer currentSerializer = new XmlSerializer(typeof(clsConnectionConfiguration));
-                TextWriter currentStream = new StreamWriter(strFileName);
-                currentSerializer.Serialize(currentStream, Config);
-                currentStream.Close();
-                return 0;
+                using (TextWriter currentStream = new StreamWriter(strFileName))
+                {
+                    currentSerializer.Serialize(currentStream, Config);
+                    currentStream.Close();
+                    return 0;
+                }
             }
             catch (Exception e)
             {
