@@ -112,7 +112,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -208,7 +208,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -225,7 +225,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -245,7 +245,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -264,7 +264,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -286,7 +286,7 @@ namespace QuadaLio
             catch (Exception ex)
             { 
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }     
         }
 
@@ -353,7 +353,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -417,7 +417,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
                 val = "";
                 descr = "";
                 return false;
@@ -604,7 +604,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -635,7 +635,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -690,7 +690,7 @@ namespace QuadaLio
             catch (Exception ex)
             {
                 clsApplicationLog log = clsApplicationLog.GetApplicationLogManager();
-                log.LogErrors(eLogLevel.logERROR, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                log.LogErrors(eLogLevel.Error, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 

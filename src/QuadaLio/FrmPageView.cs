@@ -117,7 +117,7 @@ namespace QuadaLio
 
             catch (Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
         #endregion
@@ -166,7 +166,7 @@ namespace QuadaLio
             }
             catch(Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -219,7 +219,7 @@ namespace QuadaLio
             }
             catch (Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
         #endregion 
@@ -259,7 +259,7 @@ namespace QuadaLio
             }
             catch (Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
 
         }
@@ -333,7 +333,7 @@ namespace QuadaLio
             }
             catch (Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
         #endregion
@@ -399,7 +399,7 @@ namespace QuadaLio
             }
             catch (Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
         #endregion
@@ -560,7 +560,7 @@ namespace QuadaLio
             }
             catch (Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
         #endregion
@@ -606,7 +606,7 @@ namespace QuadaLio
             }
             catch(Exception ex)
             {
-                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warn, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
+                clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Warning, ex.Message + " " + ex.Source + " " + MethodBase.GetCurrentMethod().Name);
             }
         }
     }

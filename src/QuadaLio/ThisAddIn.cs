@@ -521,12 +521,12 @@ namespace QuadaLio
         {
             try
             {
-                if (eLevel == eLogLevel.OFF)
+                if (eLevel == eLogLevel.None)
                 {
                     return;
                 }
                 // Only levels whose numeric value is at or below the DEBUGICAPXL setting are
-                // written, so with the default of 0 nothing but level 0 passes, and OFF is
+                // written, so with the default of 0 nothing but level 0 passes, and None is
                 // rejected first.
                 if ((int)eLevel > iEnvironment) //Check for the Environment
                 {

@@ -12,10 +12,7 @@ namespace QuadaLio
         None    =0, 
         Warning =1, 
         Error   =2, 
-        All     =3,
-        OFF     =None,
-        Warn    =Warning,
-        logERROR=Error
+        All     =3 
     }
     #endregion
 
