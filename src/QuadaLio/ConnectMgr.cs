@@ -336,11 +336,11 @@ namespace QuadaLio
         {
             lock (syncLock)
             {
-                eExchange _answeex;
+                eExchange existingExchange;
                 // This runs inside the outer lock on syncLock. Because Monitor locks are
                 // re-entrant on the same thread, the nested lock taken by CheckIfExists does not
                 // block.
-                bool result = CheckIfExists(_alias, _user, _pwd, _host, _port, out _answeex);
+                bool result = CheckIfExists(_alias, _user, _pwd, _host, _port, out existingExchange);
                 if (!result)
                 {
                     try

@@ -42,7 +42,7 @@ namespace QuadaLio
             this.listBoxAlias = new System.Windows.Forms.ListBox();
             this.labelAlias = new System.Windows.Forms.Label();
             this.listBoxPages = new System.Windows.Forms.ListBox();
-            this.labelMarket = new System.Windows.Forms.Label();
+            this.labelPage = new System.Windows.Forms.Label();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
             this.splitContainer1.Panel1.SuspendLayout();
@@ -70,7 +70,7 @@ namespace QuadaLio
             this.splitContainer1.Panel2.Controls.Add(this.listBoxAlias);
             this.splitContainer1.Panel2.Controls.Add(this.labelAlias);
             this.splitContainer1.Panel2.Controls.Add(this.listBoxPages);
-            this.splitContainer1.Panel2.Controls.Add(this.labelMarket);
+            this.splitContainer1.Panel2.Controls.Add(this.labelPage);
             this.splitContainer1.Size = new System.Drawing.Size(489, 298);
             this.splitContainer1.SplitterDistance = 149;
             this.splitContainer1.TabIndex = 1;
@@ -188,16 +188,16 @@ namespace QuadaLio
             this.listBoxPages.TabIndex = 1;
             this.listBoxPages.Visible = false;
             // 
-            // labelMarket
+            // labelPage
             // 
-            this.labelMarket.AutoSize = true;
-            this.labelMarket.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelMarket.Location = new System.Drawing.Point(29, 26);
-            this.labelMarket.Name = "labelMarket";
-            this.labelMarket.Size = new System.Drawing.Size(45, 16);
-            this.labelMarket.TabIndex = 0;
-            this.labelMarket.Text = "Page:";
-            this.labelMarket.Visible = false;
+            this.labelPage.AutoSize = true;
+            this.labelPage.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelPage.Location = new System.Drawing.Point(29, 26);
+            this.labelPage.Name = "labelPage";
+            this.labelPage.Size = new System.Drawing.Size(45, 16);
+            this.labelPage.TabIndex = 0;
+            this.labelPage.Text = "Page:";
+            this.labelPage.Visible = false;
             // 
             // timer1
             // 
@@ -239,7 +239,7 @@ namespace QuadaLio
         private System.Windows.Forms.ListBox listBoxAlias;
         private System.Windows.Forms.Label labelAlias;
         private System.Windows.Forms.ListBox listBoxPages;
-        private System.Windows.Forms.Label labelMarket;
+        private System.Windows.Forms.Label labelPage;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.ListBox listBox1;
     }

@@ -65,9 +65,9 @@ namespace QuadaLio
                         m_lstPages.Add(login.GetLogin().PageList().ElementAt(i));
                     }
                     // populate the alias back to the alias listbox...
-                    foreach (var username in lstLogin)
+                    foreach (var pair in lstLogin)
                     {
-                        listBoxAlias.Items.Add(username.Key.ToString());
+                        listBoxAlias.Items.Add(pair.Key.ToString());
                     }
                     if (listBoxAlias.Items.Count > 0)
                     {
@@ -284,17 +284,17 @@ namespace QuadaLio
                 GetExchangeType(strAlias, out exch);
 
                 // request the selected pages for the feedtype
-                foreach (string iPage in m_lstSelectedPages)
+                foreach (string strPage in m_lstSelectedPages)
                 {
                     if (exch == eExchange.GTN_Exchange)
                     {
                         int iEntry = 0;
                         // A GTN page whose text is not an integer is neither requested nor logged.
-                        bool bRet = Int32.TryParse(iPage, out iEntry);
+                        bool bRet = Int32.TryParse(strPage, out iEntry);
                         if (bRet)
                         {
                             clsPage newpage = new clsPage();
-                            bool bFound = m_clsPageMgr.getPage(ref newpage, iPage);
+                            bool bFound = m_clsPageMgr.getPage(ref newpage, strPage);
                             // A page already stored from an earlier update goes into the post list
                             // now. The request is sent either way.
                             if (bFound)
@@ -305,7 +305,7 @@ namespace QuadaLio
                             // request is either immediate or after update... 
                             ConnectMgr.GetConnectManager().RequestPage(strAlias , iEntry);
 
-                            string strlog = "Page " + iPage + " Requested";
+                            string strlog = "Page " + strPage + " Requested";
                             WriteToListBox(strlog);
                         }
                     }
@@ -313,13 +313,13 @@ namespace QuadaLio
                     {
                         // temorary page object that just has the page name...
                         clsPage tmpPage = new clsPage();
-                        tmpPage.PageName = iPage;
+                        tmpPage.PageName = strPage;
                         m_lstPagePost.Add(tmpPage);
 
                         // request the page from the connection..
-                        ConnectMgr.GetConnectManager().RequestPageOM(strAlias, iPage);
+                        ConnectMgr.GetConnectManager().RequestPageOM(strAlias, strPage);
 
-                        string strlog = "Page " + iPage + " Requested";
+                        string strlog = "Page " + strPage + " Requested";
                         WriteToListBox(strlog);
                     }
                 }
@@ -514,13 +514,13 @@ namespace QuadaLio
                             // the event; it stays UNKNOWN_Exchange if the alias has left the login
                             // list.
                             string strLoginAlias = (string)(listBoxAlias.Items[listBoxAlias.SelectedIndex]);
-                            eExchange exchangnetype = eExchange.UNKNOWN_Exchange;
+                            eExchange exchangeType = eExchange.UNKNOWN_Exchange;
                             if (lstLogin.ContainsKey(strLoginAlias))
                             {
-                                exchangnetype = lstLogin[strLoginAlias].eExchangeID;
+                                exchangeType = lstLogin[strLoginAlias].eExchangeID;
                             }
 
-                            PostMessagePagedelegateEvent(m_lstInstumentList, strAlias, lsttopics, "Page", bSourcePosting, exchangnetype);
+                            PostMessagePagedelegateEvent(m_lstInstumentList, strAlias, lsttopics, "Page", bSourcePosting, exchangeType);
 
                         }
                     }

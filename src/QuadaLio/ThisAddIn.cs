@@ -395,14 +395,14 @@ namespace QuadaLio
             _iIssueType = 0;
         }
 
-        public clsPageInstrument(long __InstrumentID, int __iIssueType, int ___iIssueNumber, int __InstrumentSetNumber, String __InstrumentName, bool __VisableFlag)
+        public clsPageInstrument(long lInstrumentID, int iIssueType, int iIssueNumber, int iInstrumentSetNumber, String sInstrumentName, bool bVisableFlag)
         {
-            _bVisableFlag = __VisableFlag;
-            _sInstrumentName = __InstrumentName;
-            _iInstrumentSetNumber = __InstrumentSetNumber;
-            _lInstrumentID = __InstrumentID;
-            _iIssueType = __iIssueType;
-            _iIssueNumber = ___iIssueNumber;
+            _bVisableFlag = bVisableFlag;
+            _sInstrumentName = sInstrumentName;
+            _iInstrumentSetNumber = iInstrumentSetNumber;
+            _lInstrumentID = lInstrumentID;
+            _iIssueType = iIssueType;
+            _iIssueNumber = iIssueNumber;
         }
     }
 

@@ -73,8 +73,8 @@ namespace QuadaLio
                }
                else if (cMarket.getUpdateMode() == 5) //Clear and Refresh..
                {
-                  SortedDictionary<String, clsDivision> divions = cMarket.getDivisions();
-                  foreach (KeyValuePair<String, clsDivision> divItr in divions)
+                  SortedDictionary<String, clsDivision> divisions = cMarket.getDivisions();
+                  foreach (KeyValuePair<String, clsDivision> divItr in divisions)
                   {
 
                      if (m_dictMarkets[lmarketId].getDivisions().ContainsKey(divItr.Value.m_strName))
@@ -109,11 +109,11 @@ namespace QuadaLio
       {
          if (m_dictMarkets.ContainsKey(lMarketId))
          {
-            SortedDictionary<String, clsDivision> divasList = m_dictMarkets[lMarketId].getDivisions();
-            foreach (KeyValuePair<String, clsDivision> divItem in divasList )
+            SortedDictionary<String, clsDivision> divisions = m_dictMarkets[lMarketId].getDivisions();
+            foreach (KeyValuePair<String, clsDivision> divItem in divisions )
             {
-               Dictionary<long, clsInstrument> insaList = divItem.Value.getInstruments();
-               foreach (KeyValuePair<long, clsInstrument> insItem in insaList)
+               Dictionary<long, clsInstrument> instruments = divItem.Value.getInstruments();
+               foreach (KeyValuePair<long, clsInstrument> insItem in instruments)
                {
                }
             }
