@@ -340,8 +340,7 @@ namespace QuadaLio
                 // This runs inside the outer lock on syncLock. Because Monitor locks are
                 // re-entrant on the same thread, the nested lock taken by CheckIfExists does not
                 // block.
-                bool result = CheckIfExists(_alias, _user, _pwd, _host, _port, out existingExchange);
-                if (!result)
+                if (!CheckIfExists(_alias, _user, _pwd, _host, _port, out existingExchange))
                 {
                     try
                     {
@@ -353,7 +352,7 @@ namespace QuadaLio
                     {
                         clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
                                                                             ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
-                        System.Console.WriteLine("Error in Connect: " + ex.Message.ToString());
+                        System.Console.WriteLine("Error in Connect: " + ex.Message);
                     }
                 }
                 return false;
@@ -376,21 +375,20 @@ namespace QuadaLio
             {
                 // The exchange is passed to the service in the numeric form held by
                 // cExchange.intEx, not as the eExchange value.
-                int iRet = m_intf.Connect(_alias, _user, _pwd, _host, _port, exch.intEx);
-                return iRet;
+                return m_intf.Connect(_alias, _user, _pwd, _host, _port, exch.intEx);
             }
             catch (System.Runtime.InteropServices.COMException comEx)
             {
                 clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
                     "**COM Error** " + comEx.Message + " " + comEx.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
-                System.Console.WriteLine("COM Error in Connect: " + comEx.Message.ToString());
+                System.Console.WriteLine("COM Error in Connect: " + comEx.Message);
                 return -1;
             }
             catch (Exception ex)
             {
                 clsApplicationLog.GetApplicationLogManager().LogErrors(eLogLevel.Error,
                                                                             ex.Message + " " + ex.Source + " " + System.Reflection.MethodBase.GetCurrentMethod().Name);
-                System.Console.WriteLine("Error in Connect: " + ex.Message.ToString());
+                System.Console.WriteLine("Error in Connect: " + ex.Message);
                 return -2;
             }
         }
@@ -408,8 +406,7 @@ namespace QuadaLio
                 cExchange exch = new cExchange(existingExchange);
                 try
                 {
-                    int iRet = m_intf.TerminateWId(_alias, exch.intEx);
-                    return iRet;
+                    return m_intf.TerminateWId(_alias, exch.intEx);
                 }
                 catch (System.Runtime.InteropServices.COMException comEx)
                 {
@@ -498,8 +495,7 @@ namespace QuadaLio
             {
                 int iQueryMode = 0;
                 ZalleVik.IMarketData iM = (ZalleVik.IMarketData)m_intf;
-                int iRet = iM.RequestIssueList(_alias, MarketID, iQueryMode, 0);
-                return iRet;
+                return iM.RequestIssueList(_alias, MarketID, iQueryMode, 0);
             }
             catch (Exception ex)
             {
@@ -517,8 +513,7 @@ namespace QuadaLio
             {
                 int iQueryMode = 0;
                 ZalleVik.IMarketData iM = (ZalleVik.IMarketData)m_intf;
-                int iRet = iM.RequestPage(_alias, PageID, iQueryMode, 0);
-                return iRet;
+                return iM.RequestPage(_alias, PageID, iQueryMode, 0);
             }
 
             catch (Exception ex)
@@ -538,8 +533,7 @@ namespace QuadaLio
             {
                 int iQueryMode = 0;
                 ZalleVik.IMarketData iM = (ZalleVik.IMarketData)m_intf;
-                int iRet = iM.RequestPageOM(_alias, PageID, iQueryMode, 0);
-                return iRet;
+                return iM.RequestPageOM(_alias, PageID, iQueryMode, 0);
             }
             catch (Exception ex)
             {
@@ -556,8 +550,7 @@ namespace QuadaLio
         {
             try
             {
-                int iRet = m_intf.Refresh(_alias, 0, lReserved1, lReserved2);
-                return iRet;
+                return m_intf.Refresh(_alias, 0, lReserved1, lReserved2);
             }
             catch (Exception ex)
             {

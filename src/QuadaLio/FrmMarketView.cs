@@ -54,7 +54,7 @@ namespace QuadaLio
                     
                     foreach (KeyValuePair<string, LoginConnection> pair in alias)
                     {
-                        listBoxAlias.Items.Add(pair.Key.ToString());                       //populate alias list box
+                        listBoxAlias.Items.Add(pair.Key);                       //populate alias list box
                     }
                     if (listBoxAlias.Items.Count > 0)
                     {
@@ -389,7 +389,6 @@ namespace QuadaLio
                 {
                     // The id is in the last parentheses, as the description may hold some too.
                     int ind = key.LastIndexOf('(');
-                    int ind2 = key.IndexOf(')');
                     if (ind >= 0)
                     {
                         string[] sSplit = key.Split('(');
@@ -445,7 +444,6 @@ namespace QuadaLio
                 m_lstInstumentList.Clear();
                 int icount = 0;
                 int jind = 0;
-                int idepth = 0;
                 int mdepth = 1;
                
 
@@ -454,7 +452,6 @@ namespace QuadaLio
                 // stays empty.
                 TreeNode ndx = this.treeViewMarket.Nodes[0]; 
                 string str_key = (string) ndx.Tag;
-                string txtdesc = ndx.Text;
 
                 //check if MARKET node
                 if (str_key.Contains("MARKET"))
@@ -495,9 +492,7 @@ namespace QuadaLio
                                         var srary = strNodeKey.Split(',');
                                         if (srary.Count() > 0)
                                         {
-                                            var inkey = srary[0].Trim();
-                                            var val = srary[1].Trim();
-                                            strNodeKey = val;
+                                            strNodeKey = srary[1].Trim();
                                         }
                                        
                                     }                                   
@@ -534,9 +529,7 @@ namespace QuadaLio
                                         var srary = strNodeKey.Split(',');
                                         if (srary.Count() > 0)
                                         {
-                                            var inkey = srary[0].Trim();
-                                            var val = srary[1].Trim();
-                                            strNodeKey = val;
+                                            strNodeKey = srary[1].Trim();
                                         }
                                        
                                     }                                   

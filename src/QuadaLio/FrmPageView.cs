@@ -67,7 +67,7 @@ namespace QuadaLio
                     // populate the alias back to the alias listbox...
                     foreach (var pair in lstLogin)
                     {
-                        listBoxAlias.Items.Add(pair.Key.ToString());
+                        listBoxAlias.Items.Add(pair.Key);
                     }
                     if (listBoxAlias.Items.Count > 0)
                     {
@@ -200,17 +200,16 @@ namespace QuadaLio
 
                 foreach (string strPageNumber in m_lstPages)
                 {
-                    string strPage = strPageNumber.ToString();
-                    string strK = "K" + strPageNumber.ToString();
+                    string strK = "K" + strPageNumber;
                     
                     TreeNode child;
                     if (iFeedtype == ((Int32)eExchange.GTN_Exchange))
                     {
-                        child = pagetop.Nodes.Add(strK, strPage);
+                        child = pagetop.Nodes.Add(strK, strPageNumber);
                     }
                     else
                     {
-                        child = pagetop.Nodes.Add(strK, strPage);
+                        child = pagetop.Nodes.Add(strK, strPageNumber);
                     }
                     child.Tag = strK;
                 }
@@ -465,7 +464,7 @@ namespace QuadaLio
                                         // GTN names the cell by feed page number and OM by the
                                         // requested name, since an OM PageNumber is only the
                                         // arrival position.
-                                        strPagename = (((Int32)page.PageNumber).ToString());
+                                        strPagename = page.PageNumber.ToString();
                                     }
                                     else if (exch == eExchange.OM_Exchange)
                                     {

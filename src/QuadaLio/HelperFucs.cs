@@ -17,8 +17,7 @@ namespace QuadaLio
                 }
                 // An element with no child node makes FirstChild null and throws, which the catch
                 // turns into "".
-                string strValue = child.FirstChild.Value;
-                return strValue;
+                return child.FirstChild.Value;
             }
             catch (Exception e)
             {

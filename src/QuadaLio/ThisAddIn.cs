@@ -174,8 +174,7 @@ namespace QuadaLio
                     settings.XmlResolver = null;
                     XmlReader xmlReader = XmlReader.Create(reader, settings);
                     // The reader is closed on success and, leaving the using block, on an exception.
-                    object obj = serializer.Deserialize(xmlReader);
-                    Config = (clsTemplateConfiguration)obj;
+                    Config = (clsTemplateConfiguration)serializer.Deserialize(xmlReader);
                     reader.Close();
                     return 0;
                 }
@@ -195,7 +194,6 @@ namespace QuadaLio
         /// </summary>
         public List<clsTopic> getTopics(String strTemplateName)
         {
-            List<clsTopic> m_arrtopics;
             List<clsTemplate> m_arrTemplates = Config.Templates;
 
             foreach (clsTemplate objTemplate in m_arrTemplates)
@@ -204,9 +202,7 @@ namespace QuadaLio
                 {
                     // This is the template's own list, so changes made by the caller alter the
                     // loaded configuration.
-                    m_arrtopics = objTemplate.Topics;
-
-                    return m_arrtopics;
+                    return objTemplate.Topics;
                }
             }
 
@@ -236,7 +232,7 @@ namespace QuadaLio
                 {
                     for (words_iterate = 0; words_iterate < len; words_iterate++)
                     {
-                        dateString.Append(words[words_iterate].ToString());
+                        dateString.Append(words[words_iterate]);
                     }
                 }
 
@@ -251,9 +247,7 @@ namespace QuadaLio
 
         private static string getLogPath()
         {
-            String strPath;
-            strPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\ICAPXL\Logs";
-            return strPath;
+            return Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\ICAPXL\Logs";
         }
 
         /// <summary>
@@ -275,13 +269,11 @@ namespace QuadaLio
                     File.Delete(pathfile);
                 }
 
-                UTF8Encoding objUTF8Encode = new UTF8Encoding();
                 using (FileStream fs = File.Create(pathfile))
                 {
                     // The true argument asks for a byte order mark, but GetBytes never emits one,
                     // so the file is written as UTF-8 without a BOM.
                     byte[] info = new UTF8Encoding(true).GetBytes(xml);
-                    String strInfo = objUTF8Encode.GetString(info);
                     fs.Write(info, 0, info.Length);
                     // Flushing with true pushes the data through to disk before the stream closes.
                     fs.Flush(true);

@@ -55,8 +55,7 @@ namespace QuadaLio
                     XmlSerializer currentSerializer = new XmlSerializer(typeof(clsConnectionConfiguration));
                     using (TextReader currentStream = new StreamReader(strFileName))
                     {
-                        object obj = currentSerializer.Deserialize(currentStream);
-                        this.Config = (clsConnectionConfiguration)(obj);
+                        this.Config = (clsConnectionConfiguration)currentSerializer.Deserialize(currentStream);
 
                         currentStream.Close();
                         return 0;

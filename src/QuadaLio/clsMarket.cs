@@ -142,7 +142,6 @@ namespace QuadaLio
 
                 // Matches Division elements at any depth, not only direct children of the root.
                 XmlNodeList lstDivisions = xmldoc.GetElementsByTagName("Division");
-                long lDivisions = lstDivisions.Count;
 
                 foreach (XmlNode xmln in lstDivisions)
                 {
@@ -152,7 +151,6 @@ namespace QuadaLio
                     clsDivision cDivision = new clsDivision();
                     cDivision.m_strName = strDivisonName;
                     cDivision.m_lDivision = DOMHelper.GetChildLong(xmln, "DivisionNumber");
-                    long lInstruments = DOMHelper.GetChildLong(xmln, "InstrumentCount");
                     XmlNode xmlnInstruments = xmln.SelectSingleNode("Instruments");
                     if (xmlnInstruments != null)
                     {
@@ -162,8 +160,6 @@ namespace QuadaLio
 
                             string strInstDesc = DOMHelper.GetChildText(xstr, "Description");
                             long lInstrumentID = DOMHelper.GetChildLong(xstr, "InstrumentID");
-                            long lInstNumber = DOMHelper.GetChildLong(xstr, "InstrumentNumber");
-                            long lInstrumentType = DOMHelper.GetChildLong(xstr, "InstrumentType");
                             cDivision.AddInstrument(strInstDesc,lInstrumentID);
                         }
                     }

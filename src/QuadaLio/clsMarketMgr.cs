@@ -64,7 +64,6 @@ namespace QuadaLio
          {
             if (m_dictMarkets.ContainsKey(lmarketId))
             {
-               clsMarket clsexisting = m_dictMarkets[lmarketId];
                if (cMarket.getUpdateMode() == 0)
                {
                   m_dictMarkets.Remove(lmarketId);

@@ -162,7 +162,7 @@ namespace QuadaLio
                         // Packs the type into the high 16 bits and the issue number into the low
                         // bits. For example, type 3 and issue 25 give 0x30000 + 25 = 196633. The
                         // mask keeps only bits 16 to 31 of the type.
-                        long lInstrID = ((long)((iType << 16) & 0xFFFF0000)) + iID;
+                        long lInstrID = ((iType << 16) & 0xFFFF0000) + iID;
                         
                         int iVisable=0;
                         iSetNumber = 0;
