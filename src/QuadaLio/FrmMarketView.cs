@@ -132,7 +132,7 @@ namespace QuadaLio
                     {
                         // For exchange 2 only the low byte of the market id is compared, matching
                         // the masked id kept in btnRequestMarket_Click.
-                        if (login.cLogin.Exchange == 2)       //BGC Chi
+                        if (login.cLogin.Exchange == (long)eExchange.OM_Exchange)       //BGC Chi
                         {
                             long mkid = mkt.MarketID & 0xFF;
                             if (mkid == marketid)
@@ -189,7 +189,7 @@ namespace QuadaLio
                     // the log text and LastRequestedMarket use the low byte, e.g. 515 & 255 = 3.
                     ConnectMgr.GetConnectManager().RequestIssueList(strAlias, (int) marketid);
                     LoginConnection login;
-                    if(marketid > 255 && ConnectMgr.GetConnectManager().LoginList().TryGetValue(strAlias, out login) && login.cLogin.Exchange == 2)          //bgc chi
+                    if(marketid > 255 && ConnectMgr.GetConnectManager().LoginList().TryGetValue(strAlias, out login) && login.cLogin.Exchange == (long)eExchange.OM_Exchange)          //bgc chi
                         marketid &= 255;
                        
 
@@ -334,7 +334,7 @@ namespace QuadaLio
                         TreeNode nd3;
                         // Feed type 1 shows the id in the text, e.g. "ABC(1234)". SplitKey with
                         // type 1 parses that format back, so the two must change together.
-                        if (iFeedtype == 1)
+                        if (iFeedtype == (int)eExchange.GTN_Exchange)
                         {
                             nd3 = nd2.Nodes.Add(inst_key, inst_name + "(" + str_inst + ")");
                         }
@@ -385,7 +385,7 @@ namespace QuadaLio
             try
             {
                 // iType=1 Fidessa
-                if (iType == 1)
+                if (iType == (int)eExchange.GTN_Exchange)
                 {
                     // The id is in the last parentheses, as the description may hold some too.
                     int ind = key.LastIndexOf('(');
