@@ -56,8 +56,7 @@ namespace QuadaLio
         }
 
         /// <summary>
-        /// Returns the live dictionary, not a copy. Callers that change it bypass syncLock, and the
-        /// event handlers update it without taking the lock.
+        /// Returns the live dictionary, not a copy, so callers that change it bypass syncLock.
         /// </summary>
         public Dictionary<string, LoginConnection> LoginList()
         {

@@ -15,7 +15,7 @@ namespace QuadaLio
         private SortedDictionary<string, clsDivision> m_dictDivisions = new SortedDictionary<string,clsDivision>(StringComparer.CurrentCultureIgnoreCase);
 
         /// <summary>
-        /// Number of divisions configured for the page.
+        /// Number of divisions in the market, as its header gives it.
         /// </summary>
         private long m_lNumberOfDivisions;
 		

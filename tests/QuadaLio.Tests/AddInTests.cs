@@ -8,7 +8,7 @@ using static QuadaLio.Tests.Harness;
 
 namespace QuadaLio.Tests
 {
-    /// <summary>The jobs, through the add-in as the host starts it.</summary>
+    /// <summary>The ribbon's buttons and their windows, through the add-in as the host starts it.</summary>
     public class AddInTests
     {
         const string Rtd = "=RTD(\"ZalleVik.EvvifenRtd\",,";

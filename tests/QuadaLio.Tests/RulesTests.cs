@@ -4,7 +4,7 @@ using Xunit;
 
 namespace QuadaLio.Tests
 {
-    /// <summary>The rules that the jobs rest on: markets, pages, logins, templates and saved connections.</summary>
+    /// <summary>The rules beneath the windows: markets, pages, logins, templates and saved connections.</summary>
     public class RulesTests
     {
         static string Market(long id, int mode, params string[] divisions)
