@@ -123,7 +123,7 @@ namespace ZalleVik
                 return 2;
             foreach (XmlElement market in session.Markets)
                 if (OnMarketCompleteUpdate != null)
-                    OnMarketCompleteUpdate(int.Parse(market["MarketID"].InnerText), MarketXml(market, 5), bstrSessionName, 0);
+                    OnMarketCompleteUpdate(ReportedId(session, market), MarketXml(market, 5), bstrSessionName, 0);
             foreach (XmlElement page in session.Pages)
                 SendPage(page, bstrSessionName);
             return 0;
@@ -140,7 +140,7 @@ namespace ZalleVik
             if (!session.Markets.Contains(market))
                 session.Markets.Add(market);
             if (OnMarketComplete != null)
-                OnMarketComplete(MarketId, MarketXml(market, 0), bstrSessionName, 0);
+                OnMarketComplete(ReportedId(session, market), MarketXml(market, 0), bstrSessionName, 0);
             return 0;
         }
 
@@ -181,6 +181,13 @@ namespace ZalleVik
             root.AppendChild(doc.ImportNode(page["Instruments"], true));
             if (OnPageUpdate != null)
                 OnPageUpdate(int.Parse(page["PageNumber"].InnerText), doc.OuterXml, bstrSessionName, 0);
+        }
+
+        /// <summary>The market's id as its events carry it: only the low byte for an OM session.</summary>
+        static int ReportedId(Session session, XmlElement market)
+        {
+            int id = int.Parse(market["MarketID"].InnerText);
+            return session.Exchange == OM_EXCHANGE ? id & 0xFF : id;
         }
 
         static string MarketXml(XmlElement market, int updateMode)

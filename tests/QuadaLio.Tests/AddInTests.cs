@@ -137,6 +137,21 @@ namespace QuadaLio.Tests
             Assert.True(Pump(() => tree.Nodes[0].Text == "FX", 7000));
             Assert.Equal("MARKET,263", tree.Nodes[0].Tag);
             host.Close();
+
+            // An OM session reports that market under the low byte of its id, as the window keeps it.
+            host = StartHost(Connection("om", "2", true));
+            market = Open<FrmMarketView>(host, "Market");
+            Field<ListBox>(market, "listBoxMarkets").TopIndex = 1;
+            Click(market, "btnRequestMarket");
+            tree = Field<TreeView>(market, "treeViewMarket");
+            Assert.True(Pump(() => tree.Nodes[0].Text == "FX", 7000));
+            TreeNode spot = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Spot");
+            Assert.Equal(new[] { "EURUSD", "USDJPY" }, spot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            spot.Checked = true;
+            Field<ListBox>(market, "listBoxTemplate").SelectedIndex = 0;
+            Click(market, "btnPostExcel");
+            Assert.Equal(Rtd + "\"om\",\"Market\",\"7\",\"EURUSD\",\"1\",\"BID\")", Cell(host, 1, 0));
+            host.Close();
         }
 
         /// <summary>Ticks the pages, posts, and waits for the window's wait timer to post them.</summary>
